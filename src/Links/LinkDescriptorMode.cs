@@ -1,0 +1,9 @@
+namespace WPFPageSwitch.Links
+{
+    public enum LinkDescriptorMode
+    {
+        Normal=0,
+        Adding=1,
+        Removing=2
+    }
+}

@@ -1,0 +1,9 @@
+namespace WPFPageSwitch.Links
+{
+    public enum SceneLinkedMode
+    {
+        Normal=0,
+        SceneOne,
+        SceneTwo
+    }
+}
