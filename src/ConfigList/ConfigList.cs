@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
-using WPFPageSwitch.wcf;
 
 namespace WPFPageSwitch.ConfigList
 {

@@ -281,6 +281,10 @@ namespace WPFPageSwitch.ConfigList
         case "TemperatureSetPoint":
           idx = LEDR1310v38Def.TEMPERATURE_SET_POINT;
           break;
+        case "ChMasterSlave":
+        case "MasterSlave":
+          idx = LEDR1310v38Def.MASTER_SLAVE;
+          break;
       }
       return (uint)idx;
     }

@@ -571,7 +571,7 @@ namespace WPFPageSwitch.Links
             }
             else
             {
-                if (ch == new ChannelInfo(new byte[] { 0xFF }))
+                if (ch == new ChannelInfo(new byte[] { 0xFF }) || (EEP == 0xD50001 && ch == new ChannelInfo(new byte[] { 0x00 })))
                     return LinkTable.LinkTypeSummary(LinkType.General);
                 else
                     return LinkTable.LinkTypeSummary(LinkType.Error);

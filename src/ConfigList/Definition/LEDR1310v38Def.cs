@@ -1,75 +1,145 @@
+using System;
+using System.ComponentModel;
+
 namespace WPFPageSwitch.ConfigList.Definition
 {
-  using System.ComponentModel;
-
-  public enum LEDR1310v38Def: uint // CfgIdx
-  {
-    [Description("Rocker Switch Up")]ROCKER_RAMP_UP = 0,
-    [Description("Rocker Switch Down")]ROCKER_RAMP_DOWN = 1,
-    [Description("Relay Delay")]RELAY_DELAY = 2,
-    [Description("Sensor Ramp Up")]SENSOR_RAMP_UP = 3,
-    [Description("Sensor Ramp Down")]SENSOR_RAMP_DOWN = 4,
-    [Description("Minimum Voltage")]MIN_VOLTAGE = 5,
-    [Description("Maximum Voltage")]MAX_VOLTAGE = 6,
-    [Description("Occ Auto On")]OCC_AUTO_ON = 7,
-    [Description("Occ Auto On Level")]OCC_AUTO_ON_LEVEL = 8,
-    [Description("Occ Auto Off")]OCC_AUTO_OFF = 9,
-    [Description("Occ Auto Off Timer")]OCC_AUTO_OFF_TIMER = 10,
-    [Description("Occ Grace Timer")]OCC_GRACE_TIMER = 11,
-    [Description("Photo On Thresh")]PHOTO_ON_TRESH = 12,
-    [Description("Photo Off Thresh")]PHOTO_OFF_TRESH = 13,
-    [Description("LLS Override Timer")]LLS_OVERRIDE_TIMER = 14,
-    [Description("Occ Override Timer")]OCC_OVERRIDE_TIMER = 15,
-    [Description("Rocker Auto Off Timer")]ROCKER_AUTO_OFF_TIMER = 16,
-    [Description("Mode After Power Loss")]MODE_AFTER_PWR_LOSS = 17,
-    [Description("Day Mode")]DAYLIGHT_MODE =18,
-    [Description("Learned LED Output Level 1")]LEV_1 = 19,
-    [Description("Learned LED Output Level 2")]LEV_2 = 20,
-    [Description("Learned LED Output Level 3")]LEV_3 = 21,
-    [Description("Learned LED Output Level 4")]LEV_4 = 22,
-    [Description("Learned LED Output Level 5")]LEV_5 = 23,
-    [Description("Output Learned Value 1")]OUT_1 = 24,
-    [Description("Output Learned Value 2")]OUT_2 = 25,
-    [Description("Output Learned Value 3")]OUT_3 = 26,
-    [Description("Output Learned Value 4")]OUT_4 = 27,
-    [Description("Output Learned Value 5")]OUT_5 = 28,
-    [Description("Ramp 1 to 2")]RAMP_12 = 29,
-    [Description("Hash")]HASH = 30,
-    [Description("Enable Link Evaluation")]LINK_EVALUATION = 31,
-    [Description("Window Sensor Mode")]WINDOW_SENSOR_MODE = 32,
-    [Description("Status Message Timer(Link Evaluation)")]STATUS_MSG_TIMER = 33,
-    [Description("Repeater Function")]REPEATER_FUNC = 34,
-    [Description("Enable Debug Messages")]ENABLE_DEBUG = 35,
-    [Description("Enable Link Evaluation communications checker")]ENABLE_LINK_CHECKER = 36,
-    [Description("Rocker Switch / DimmerRamp Up(16Bit)")]ROCKER_DIMMER_RAMP_UP = 37,
-    [Description("Rocker Switch / DimmerRamp Down(16Bit)")]ROCKER_DIMMER_RAMP_DOWN = 38,
-    [Description("Switch Dimming")]SWITCH_DIMMING = 39,
-    [Description("RepeaterFilter ID linked")]REPEATER_FILTER_ID_LINKED = 40,
-    [Description("Light vs. Output learn")]LIGHT_VS_OUTPUT_LEARN = 41,
-    [Description("Photo on threshold")]ChPhotoOnThresh = 42,
-    [Description("Switch Dimming curve")]SWITCH_DIMMING_CURVE = 43,
-    [Description("Enable fixed On level")]ENABLE_FIXED_ON_LEVEL = 44,
-    [Description("Enable relay on permanently")]ENABLE_RELAY_ON_PERMANENTLY = 45,
-    [Description("Accumulated uptime value")]ACCUMULATED_UPTIME_VALUE = 46,
-    [Description("Average output level")]AVERAGE_OUTPUT_VALUE = 47,
-    [Description("Fixed output level [%]")]FIXED_OUTPUT_LEVEL_PERCENT = 48,
-    [Description("Occupancy Auto Off Timer Level 2 [min]")]OCCUPANCY_AUTO_OFF_LEVEL_2_PERCENT = 49,
-    [Description("Occupancy Auto Off Timer 2 [s]")]OCCUPANCY_AUTO_OFF_TIMER_2 = 50,
-    [Description("STATUS Reporting EEP")]STATUS_REPORTING_EEP = 52,
-    [Description("Link Health Mode")]LINK_HEALTH_MODE = 53,
-    [Description("Secure Telegram Type")]SECURE_TELEGRAM_TYPE = 54,
-    [Description("Device Identification 1")]DEVICE_IDENTIFICATION_1 = 58,
-    [Description("Device Identification 2")]DEVICE_IDENTIFICATION_2 = 59,
-    [Description("Device Identification 3")]DEVICE_IDENTIFICATION_3 = 60,
-    [Description("Device Identification 4")]DEVICE_IDENTIFICATION_4 = 61,
-    [Description("Device Identification 5")]DEVICE_IDENTIFICATION_5 = 62,
-    [Description("Device Identification 6")]DEVICE_IDENTIFICATION_6 = 63,
-    [Description("Wired occupancy sensor input")]WIRED_OCC_SENSOR_INPUT = 65,
-    [Description("Scene Switch 1")]SCENE_SWITCH_1 = 66,
-    [Description("Scene Switch 2")]SCENE_SWITCH_2 = 67,
-    [Description("Scene Switch 3")]SCENE_SWITCH_3 = 68,
-    [Description("Scene Switch 4")]SCENE_SWITCH_4 = 69,
-    [Description("Temperature set point")]TEMPERATURE_SET_POINT = 72,
-    [Description("Temperature hysteresis")]TEMPERATURE_HYSTERESIS = 73,
-  }
+    public enum LEDR1310v38Def
+    {
+        [Description("Rocker Ramp Up Speed")]
+        ROCKER_RAMP_UP = 1,
+        [Description("Rocker Ramp Down Speed")]
+        ROCKER_RAMP_DOWN = 2,
+        [Description("Relay Delay")]
+        RELAY_DELAY = 3,
+        [Description("Sensor Ramp Up Speed")]
+        SENSOR_RAMP_UP = 4,
+        [Description("Sensor Ramp Down Speed")]
+        SENSOR_RAMP_DOWN = 5,
+        [Description("Minimum Voltage Level")]
+        MIN_VOLTAGE = 6,
+        [Description("Maximum Voltage Level")]
+        MAX_VOLTAGE = 7,
+        [Description("Occupancy Auto On")]
+        OCC_AUTO_ON = 8,
+        [Description("Occupancy Auto On Level")]
+        OCC_AUTO_ON_LEVEL = 9,
+        [Description("Occupancy Auto Off")]
+        OCC_AUTO_OFF = 10,
+        [Description("Occupancy Auto-Off Timer")]
+        OCC_AUTO_OFF_TIMER = 11,
+        [Description("Occupancy Grace Timer")]
+        OCC_GRACE_TIMER = 12,
+        [Description("Photo On Treshold")]
+        PHOTO_ON_TRESH = 13,
+        [Description("Photo Off Treshold")]
+        PHOTO_OFF_TRESH = 14,
+        [Description("LLS Override Timer")]
+        LLS_OVERRIDE_TIMER = 15,
+        [Description("Occ Override Timer")]
+        OCC_OVERRIDE_TIMER = 16,
+        [Description("Rocker Switch Auto Off Timer")]
+        ROCKER_AUTO_OFF_TIMER = 17,
+        [Description("Mode After Power Loss")]
+        MODE_AFTER_PWR_LOSS = 18,
+        [Description("Daylight Mode")]
+        DAYLIGHT_MODE = 19,
+        [Description("Lev 1")]
+        LEV_1 = 20,
+        [Description("Lev 2")]
+        LEV_2 = 21,
+        [Description("Lev 3")]
+        LEV_3 = 22,
+        [Description("Lev 4")]
+        LEV_4 = 23,
+        [Description("Lev 5")]
+        LEV_5 = 24,
+        [Description("Out 1")]
+        OUT_1 = 25,
+        [Description("Out 2")]
+        OUT_2 = 26,
+        [Description("Out 3")]
+        OUT_3 = 27,
+        [Description("Out 4")]
+        OUT_4 = 28,
+        [Description("Out 5")]
+        OUT_5 = 29,
+        [Description("Ramp 12")]
+        RAMP_12 = 30,
+        [Description("HASH")]
+        HASH = 31,
+        [Description("Link Evaluation")]
+        LINK_EVALUATION = 32,
+        [Description("Windows Sensor Mode")]
+        WINDOW_SENSOR_MODE = 33,
+        [Description("Status Message Timer")]
+        STATUS_MSG_TIMER = 34,
+        [Description("Repeater Function")]
+        REPEATER_FUNC = 35,
+        [Description("Enable Debug Message")]
+        ENABLE_DEBUG = 36,
+        [Description("Enable Link Checker")]
+        ENABLE_LINK_CHECKER = 37,
+        [Description("Rocker Dimmer Ramp Up Speed")]
+        ROCKER_DIMMER_RAMP_UP = 38,
+        [Description("Rocker Dimmer Ramp Down Speed")]
+        ROCKER_DIMMER_RAMP_DOWN = 39,
+        [Description("Switch Dimming")]
+        SWITCH_DIMMING = 40,
+        [Description("Repeater Filter ID Linked")]
+        REPEATER_FILTER_ID_LINKED = 41,
+        [Description("Light Vs OutputLearn")]
+        LIGHT_VS_OUTPUT_LEARN = 42,
+        [Description("Switch Dimming Curve")]
+        SWITCH_DIMMING_CURVE = 43,
+        [Description("Enable Fixed On Level")]
+        ENABLE_FIXED_ON_LEVEL = 44,
+        [Description("Enable Relay On Permanently")]
+        ENABLE_RELAY_ON_PERMANENTLY = 45,
+        [Description("Accumulated Uptime Value")]
+        ACCUMULATED_UPTIME_VALUE = 46,
+        [Description("Average Output Value")]
+        AVERAGE_OUTPUT_VALUE = 47,
+        [Description("Fixed Output Level Percent")]
+        FIXED_OUTPUT_LEVEL_PERCENT = 48,
+        [Description("Occupancy Auto Off Level2 Percent")]
+        OCCUPANCY_AUTO_OFF_LEVEL_2_PERCENT = 49,
+        [Description("Occupancy Off Timer2")]
+        OCCUPANCY_AUTO_OFF_TIMER_2 = 50,
+        [Description("Status Reporting EEP")]
+        STATUS_REPORTING_EEP = 51,
+        [Description("Link Health Mode")]
+        LINK_HEALTH_MODE = 52,
+        [Description("Secure Telegram Type")]
+        SECURE_TELEGRAM_TYPE = 53,
+        [Description("Device Identification_1")]
+        DEVICE_IDENTIFICATION_1 = 54,
+        [Description("Device Identification_2")]
+        DEVICE_IDENTIFICATION_2 = 55,
+        [Description("Device Identification_3")]
+        DEVICE_IDENTIFICATION_3 = 56,
+        [Description("Device Identification_4")]
+        DEVICE_IDENTIFICATION_4 = 57,
+        [Description("Device Identification_5")]
+        DEVICE_IDENTIFICATION_5 = 58,
+        [Description("Device Identification_6")]
+        DEVICE_IDENTIFICATION_6 = 59,
+        [Description("Wired Occ Sensor Input")]
+        WIRED_OCC_SENSOR_INPUT = 60,
+        [Description("SceneSwitch_1")]
+        SCENE_SWITCH_1 = 61,
+        [Description("SceneSwitch_2")]
+        SCENE_SWITCH_2 = 62,
+        [Description("SceneSwitch_3")]
+        SCENE_SWITCH_3 = 63,
+        [Description("SceneSwitch_4")]
+        SCENE_SWITCH_4 = 64,
+        [Description("TemperatureSetPoint")]
+        TEMPERATURE_SET_POINT = 65,
+        [Description("TemperatureHysteresis")]
+        TEMPERATURE_HYSTERESIS = 66,
+        [Description("Manual Override")]
+        MANUAL_OVERRIDE = 67,
+        [Description("Master Slave")]
+        MASTER_SLAVE = 68,
+    }
 }

@@ -1,0 +1,56 @@
+/*
+ * Byte and hex helpers for telegrams, IDs and security codes. Multi-byte values are big-endian,
+ * as EnOcean sends them.
+ */
+using System;
+using System.Globalization;
+using System.Text;
+
+namespace WPFPageSwitch
+{
+    public static class Utility
+    {
+        public static uint ExtractUInt32(byte[] data, int offset)
+        {
+            return (uint)(data[offset] << 24 | data[offset + 1] << 16 | data[offset + 2] << 8 | data[offset + 3]);
+        }
+
+        public static ushort ExtractUInt16(byte[] data, int offset)
+        {
+            return (ushort)(data[offset] << 8 | data[offset + 1]);
+        }
+
+        public static byte[] ExtractByteArray(byte[] data, int offset, int length)
+        {
+            byte[] result = new byte[length];
+            Array.Copy(data, offset, result, 0, length);
+            return result;
+        }
+
+        // "00001A2B" becomes { 0x00, 0x00, 0x1A, 0x2B }.
+        public static byte[] HexStringToByteArray(string hex)
+        {
+            byte[] result = new byte[hex.Length / 2];
+            for (int i = 0; i < result.Length; i++)
+            {
+                result[i] = byte.Parse(hex.Substring(i * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+            }
+            return result;
+        }
+
+        public static string ByteArrayToHexString(byte[] data)
+        {
+            StringBuilder sb = new StringBuilder(data.Length * 2);
+            foreach (byte b in data)
+            {
+                sb.Append(b.ToString("X2", CultureInfo.InvariantCulture));
+            }
+            return sb.ToString();
+        }
+
+        public static uint HexStringToUInt32(string hex)
+        {
+            return uint.Parse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+        }
+    }
+}
