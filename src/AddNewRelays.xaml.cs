@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using WPFPageSwitch.Controller;
 using WPFPageSwitch.Filters;
 using WPFPageSwitch.Filters.Controls;
 using System.Collections.Generic;
@@ -293,7 +292,7 @@ namespace WPFPageSwitch
             // find the clicked button's data item(PhyControllerGUI)
             FrameworkElement feSource = sender as FrameworkElement; 
             PhyControllerGUI pcg = feSource.DataContext as PhyControllerGUI;
-            PhyController pc = SharedController.controller.ControllerMasterList.FirstOrDefault(o => Wellenor.Controller.stringIDEqualsUintID(pcg.controllerID, o.RelayID));
+            PhyController pc = SharedController.controller.ControllerMasterList.FirstOrDefault(o => Controller.stringIDEqualsUintID(pcg.controllerID, o.RelayID));
             
             SharedController.controller.Toggle(pc.Password, pc.RelayID);
             relayList.UnselectAll();
@@ -314,7 +313,7 @@ namespace WPFPageSwitch
             if (relayList.SelectedItem != null)
             {
                 PhyControllerGUI pcg = (PhyControllerGUI)relayList.SelectedItem;
-                PhyController pc = SharedController.controller.ControllerMasterList.FirstOrDefault(o => Wellenor.Controller.stringIDEqualsUintID(pcg.controllerID, o.RelayID));
+                PhyController pc = SharedController.controller.ControllerMasterList.FirstOrDefault(o => Controller.stringIDEqualsUintID(pcg.controllerID, o.RelayID));
 
                 SharedController.controller.Toggle(pc.Password, pc.RelayID);
                 
@@ -333,7 +332,7 @@ namespace WPFPageSwitch
 
 
 
-            if (Wellenor.App.InActivity)
+            if (App.InActivity)
             {
                 e.Cancel = true;
             }
@@ -358,7 +357,7 @@ namespace WPFPageSwitch
             noControllersFoundLabel.Visibility = System.Windows.Visibility.Hidden;
 
 
-            SharedController.controller.FindControllers(Wellenor.Controller.CurrentPassword);
+            SharedController.controller.FindControllers(Controller.CurrentPassword);
             findRelays.IsEnabled = true;
             SharedMainWindow.mainWindow.findRelaysButton.IsEnabled = true;
             stackPanelSpinner.Visibility = Visibility.Hidden;

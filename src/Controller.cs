@@ -7,7 +7,9 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text;
 using WPFPageSwitch.Links;
@@ -45,6 +47,11 @@ namespace WPFPageSwitch
         public bool walkThroughMode { get; set; } = true;
 
         public bool addControllersWindowIsOpen { get; set; }
+
+        public string ProjectName { get; set; } = "New Project";
+
+        // False after an edit that only the backup holds.
+        public bool ProjectSaved { get; set; } = true;
 
         // Written by UploadParameters; read right after it.
         public bool uploadParametersSuccess { get; private set; }
@@ -91,6 +98,8 @@ namespace WPFPageSwitch
 
         public Controller(ESP3Packet esp3)
         {
+            // SendRadio hands received radio telegrams to DeviceDataStore.
+            new SendRadio(esp3);
             sendReMan = new SendReMan(esp3);
             sendReComv3 = new SendReComv3(esp3);
 
@@ -484,6 +493,55 @@ namespace WPFPageSwitch
 
             pc.deviceName = Encoding.ASCII.GetString(bytes.ToArray()).Trim();
             return true;
+        }
+
+        //---- LINKS ON SCREEN AND PROJECT FILES ----
+
+        // Rebuilds the viewable links from pc's table and shows them.
+        public void relayLinksToViewableLinks(PhyController pc)
+        {
+            LinksMasterList = pc.Links.Enumerate();
+            SharedMainWindow.mainWindow.UpdateLinks((byte)(pc.Links.Count - pc.Links.EmptySlotCount),
+                (byte)pc.Links.EmptySlotCount, new ObservableCollection<LinkDescriptor>(LinksMasterList));
+        }
+
+        // Opens a project in place of the one open now.
+        public bool ReadFile(string fileName)
+        {
+            ControllerMasterList.Clear();
+            ControllerWorkingListGUI.Clear();
+            LinksMasterList.Clear();
+            TeachInManager.AvailableLinks.Clear();
+            return ReadWrite.ReadFile(fileName);
+        }
+
+        public bool WriteFile(string fileName)
+        {
+            return ReadWrite.WriteFile(fileName);
+        }
+
+        private static string BackupFolder
+        {
+            get { return Path.Combine(Path.GetDirectoryName(ReadWrite.PersistencePath), "Backups"); }
+        }
+
+        // Keeps the project in a backup named after it; the project itself is then unsaved.
+        public void AutoSave()
+        {
+            Directory.CreateDirectory(BackupFolder);
+            ReadWrite.WriteFile(Path.Combine(BackupFolder, ProjectName + ".xml"));
+            ProjectSaved = false;
+        }
+
+        // The names of the projects that have backups.
+        public IEnumerable<string> ExistingProjectNames
+        {
+            get
+            {
+                if (!Directory.Exists(BackupFolder))
+                    return Enumerable.Empty<string>();
+                return Directory.GetFiles(BackupFolder, "*.xml").Select(Path.GetFileNameWithoutExtension);
+            }
         }
     }
 }
