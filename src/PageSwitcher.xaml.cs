@@ -59,9 +59,10 @@ namespace WPFPageSwitch
             this.Content = nextPage;
         }
 
-        // No page takes a state, so the state is not kept.
+        // The page gets the state in its Tag.
         public void Navigate(UserControl nextPage, object state)
         {
+            nextPage.Tag = state;
             this.Content = nextPage;
         }
     }
