@@ -391,7 +391,9 @@ namespace WPFPageSwitch
                     if (size == 0 || value == null || value == pc.ConfigList.GetOldData(index))
                         continue;
 
+                    // The edited value becomes the one sent, so the read-back is judged on it.
                     uint raw = (uint)Math.Round(value.Value);
+                    pc.ConfigList.SetNewData(index, raw);
                     byte[] payload = new byte[size];
                     for (int k = 0; k < size; k++)
                         payload[k] = (byte)(raw >> (int)(8 * (size - 1 - k)));
@@ -443,10 +445,12 @@ namespace WPFPageSwitch
             return LastFunctionSucceeded(pc.RelayID, ResetDefaultsFunction);
         }
 
+        // Empties the inbound link table and reads it back, so the model agrees with the device.
         public void DeleteAllInboundLinks(PhyController pc)
         {
             sendReMan.Unlock(pc.Password, pc.RelayID);
             sendReComv3.CustomMessage(SendReComv3.FUNCTION_CODE.FunctionResetDefaults, new[] { InboundLinksFlag }, pc.RelayID);
+            ReadLinks(pc, true);
         }
 
         // A new security code; pc.Password follows when the controller confirms it.

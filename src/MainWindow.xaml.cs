@@ -493,7 +493,7 @@ namespace WPFPageSwitch
             });
 
             // Three outcomes. If links failed, an empty link list is shown. If both succeeded,
-            // lastUpdated is stamped and the parameters are shown. If only parameters failed,
+            // lastUpdated is stamped, NeedsRefresh is cleared and both tabs are shown. If only parameters failed,
             // DisplayParameters(null) shows the retrieval error, naming the device through pcg.
             if (!linksSucceeded)
             {
@@ -504,8 +504,12 @@ namespace WPFPageSwitch
                 if (linksSucceeded)
                 {
                     pc.lastUpdated = DateTime.Now;
+                    pc.NeedsRefresh = false;
+                    pc.UpdateStatus();
                 }
                 DisplayParameters(pc);
+                // As after Download: the row's tabs are shown again with its links and parameters.
+                relayList_SelectionChanged(null, null);
             }
             else
             {

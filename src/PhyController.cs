@@ -59,15 +59,13 @@ namespace WPFPageSwitch
             }
         }
 
-        // The controller's own status telegrams (D2-40-00).
-        public DeviceDataStore Device
-        {
-            get { return DeviceDataStore.FromIDAndEEP(RelayID, 0xD24000); }
-        }
+        // The controller's own status telegrams (D2-40-00), kept from when Configure runs.
+        public DeviceDataStore Device { get; private set; }
 
         public void Configure(uint productID)
         {
             this.productID = productID;
+            Device = DeviceDataStore.FromIDAndEEP(RelayID, 0xD24000);
             switch (productID)
             {
                 case 0x00010000:

@@ -1,6 +1,7 @@
 /*
  * Learn mode for sensors and switches. While IsLearning is set, teach-in telegrams and rocker
  * presses become available links (one per ID), which the add-sensor window offers for linking.
+ * Learn itself also takes IDs handed in directly, such as a gateway link from the Advanced window.
  */
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -24,9 +25,10 @@ namespace WPFPageSwitch
             return IsLearning && !AvailableLinks.Any(ld => ld.ID == id);
         }
 
+        // Offers the ID as a link whatever the mode; only an ID already available is refused.
         public void Learn(uint id, uint eep, LinkType type, byte signalStrength)
         {
-            if (!CanLearn(id))
+            if (AvailableLinks.Any(ld => ld.ID == id))
                 return;
 
             LinkDescriptor ld = new LinkDescriptor(id, eep, type, LinkDescriptorMode.Normal);
@@ -36,20 +38,22 @@ namespace WPFPageSwitch
 
         public void On4BSTeachinTelegram(uint id, uint eep, byte dBm)
         {
-            Learn(id, eep, LinkType.General, dBm);
+            if (IsLearning)
+                Learn(id, eep, LinkType.General, dBm);
         }
 
         // A 1BS teach-in comes from a single input contact (door / window).
         public void On1BSTeachinTelegram(uint id, byte data, byte dBm)
         {
-            Learn(id, 0xD50001, LinkType.General, dBm);
+            if (IsLearning)
+                Learn(id, 0xD50001, LinkType.General, dBm);
         }
 
         // RPS has no teach-in telegram: a press (energy bow set) is learned as a rocker, which
         // the add-sensor window may turn into a key card.
         public void OnRPSTelegram(uint id, byte status, byte data, byte dBm)
         {
-            if ((data & 0x10) != 0)
+            if (IsLearning && (data & 0x10) != 0)
                 Learn(id, 0xF60202, LinkType.SingleRocker, dBm);
         }
     }

@@ -131,7 +131,7 @@ namespace Navigan.Tests
             Assert.True(controller.GetParameters(pc, true));
 
             Assert.Null(pc.Links.AddLink(0x0011AABB, 0xF60202, LinkType.SingleRocker));
-            ((LEDR1300Config)pc.ConfigList).ChRockerSwitchUp = 500;
+            ((LEDR1300Config)pc.ConfigList).ChRockerSwitchUp = 500.4;  // a fraction, as a mean light level gives
             Assert.True(pc.NeedsUpload);
 
             Assert.Null(controller.UploadLinks(pc));
@@ -161,18 +161,19 @@ namespace Navigan.Tests
         }
 
         [Fact]
-        public void DeleteAllInboundLinksEmptiesTheTable()
+        public void UnlinkAllEmptiesTheTableAndLeavesNoLinkPendingRemoval()
         {
             var device = AddDevice(LedID, LedProduct);
             device.Links[0] = new LinkRecord(0x0011AABB, 0xF60202, 0xFF);
             device.Links[5] = new LinkRecord(0x0033EEFF, 0xA50603, 0xFF);
             var pc = PhyFor(device);
+            Assert.True(controller.GetLinks(pc, true));
 
             controller.DeleteAllInboundLinks(pc);
 
             Assert.All(device.Links, l => Assert.True(l.IsEmpty));
-            Assert.True(controller.GetLinks(pc, true));
             Assert.All(pc.Links, lti => Assert.True(lti.Device.IsEmpty));
+            Assert.False(pc.NeedsUpload);
         }
 
         [Fact]

@@ -150,21 +150,41 @@ namespace Navigan.Tests
             Assert.Equal(10.0 * 128 / 255, ((DDS_D24000)pc.Device).CurrentVoltage.Value, 6);
             Assert.Equal(1, controller.ControllerWorkingListGUI[0].ActivityCounter);
 
-            // A 4BS teach-in (A5-06-03) and a rocker press are learned only while learning.
-            byte[] teachIn = Radio(0xA5, new byte[] { 0x18, 0x18, 0x00, 0x80 }, 0x00ABCDEF, 0, 0x40);
-            byte[] press = Radio(0xF6, new byte[] { 0x30 }, 0x00FEDCBA, 0x30, 0x41);
-            DeviceDataStore.OnRadioTelegram(teachIn);
-            DeviceDataStore.OnRadioTelegram(press);
-            Assert.Empty(controller.TeachInManager.AvailableLinks);
+            // While learning, a 4BS teach-in (A5-06-03) and a rocker press are learned.
             controller.TeachInManager.IsLearning = true;
-            DeviceDataStore.OnRadioTelegram(teachIn);
-            DeviceDataStore.OnRadioTelegram(press);
+            DeviceDataStore.OnRadioTelegram(Radio(0xA5, new byte[] { 0x18, 0x18, 0x00, 0x80 }, 0x00ABCDEF, 0, 0x40));
+            DeviceDataStore.OnRadioTelegram(Radio(0xF6, new byte[] { 0x30 }, 0x00FEDCBA, 0x30, 0x41));
             DeviceDataStore.OnRadioTelegram(Radio(0xF6, new byte[] { 0x00 }, 0x00123456, 0x20, 0x41));
             var learned = controller.TeachInManager.AvailableLinks;
             Assert.Equal(2, learned.Count);
             Assert.Equal(0xA50603u, learned[0].EEP);
             Assert.Equal(0x40, learned[0].SignalStrength);
             Assert.Equal(LinkType.SingleRocker, learned[1].LinkType);
+        }
+
+        [Fact]
+        public void OutsideLearningModeTelegramsAreNotLearnedButAGatewayLinkIs()
+        {
+            var controller = SharedController.controller = new Controller(new ESP3Packet(Stream.Null));
+            DeviceDataStore.OnRadioTelegram(Radio(0xA5, new byte[] { 0x18, 0x18, 0x00, 0x80 }, 0x00ABCDEE, 0, 0x40));
+            DeviceDataStore.OnRadioTelegram(Radio(0xF6, new byte[] { 0x30 }, 0x00FEDCBB, 0x30, 0x41));
+
+            // As the Advanced window's Status Reporting EEP "Gateway/Primary" does
+            controller.TeachInManager.Learn(RelayID, 0xA53808, LinkType.General, 0x30);
+
+            Assert.Equal(RelayID, controller.TeachInManager.AvailableLinks.Single().ID);
+        }
+
+        [Fact]
+        public void StatusTelegramBeforeTheFirstReadOfTheStoreIsKept()
+        {
+            SharedController.controller = new Controller(new ESP3Packet(Stream.Null));
+            var pc = new PhyController { RelayID = 0x0185874C };  // an ID no other test uses
+            pc.Configure(0x3D);
+
+            DeviceDataStore.OnRadioTelegram(Radio(0xD2, new byte[] { 0xA0, 0x80 }, pc.RelayID, 0, 0x30));
+
+            Assert.Equal(10.0 * 128 / 255, ((DDS_D24000)pc.Device).CurrentVoltage.Value, 6);
         }
     }
 }
