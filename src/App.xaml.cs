@@ -29,7 +29,7 @@ namespace WPFPageSwitch
         }
 
         // Runs an action synchronously on the UI thread
-        public static void OnUI(Action action) => SharedMainWindow.mainWindow.Dispatcher.Invoke(action);
+        public static void OnUI(Action action) => Current.Dispatcher.Invoke(action);
 
         public static void RunActivity(Action activity)
         {
