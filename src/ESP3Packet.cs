@@ -132,8 +132,6 @@ namespace WPFPageSwitch {
         public void sendESP3Packet(byte packetType, List<byte> data, List<byte> optData) {
             if(data == null)
                 throw new ArgumentNullException("data");
-            if(optData == null)
-                optData = new List<byte>();
 
             var frame = new List<byte> {
                 SyncByte,

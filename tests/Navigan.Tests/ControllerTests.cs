@@ -147,6 +147,19 @@ namespace Navigan.Tests
         }
 
         [Fact]
+        public void ApplyChangesSendsTheFlagOfWhatChanged()
+        {
+            var device = AddDevice(LedID, LedProduct);
+            var pc = PhyFor(device);
+
+            controller.ApplyChanges(pc, DeviceChanges.Links);
+            Assert.Equal(0x80, device.LastApplyFlags);
+
+            controller.ApplyChanges(pc, DeviceChanges.Parameters);
+            Assert.Equal(0x40, device.LastApplyFlags);
+        }
+
+        [Fact]
         public void UploadToControllerThatStoppedAnsweringReturnsTheError()
         {
             var device = AddDevice(LedID, LedProduct);
@@ -192,11 +205,18 @@ namespace Navigan.Tests
         }
 
         [Fact]
-        public void NewSecurityCodeIsTakenAndFindsTheController()
+        public void NewSecurityCodeIsTakenOnlyWithTheCurrentOneAndFindsTheController()
         {
             var device = AddDevice(LedID, LedProduct);
             var pc = PhyFor(device);
+            byte[] wrongCode = { 0x55, 0x66, 0x77, 0x88 };
 
+            pc.Password = wrongCode;
+            Assert.False(controller.setPassword(OtherCode, pc));
+            Assert.Equal(Controller.DefaultPassword, device.Code);
+            Assert.Equal(wrongCode, pc.Password);
+
+            pc.Password = Controller.DefaultPassword;
             Assert.True(controller.setPassword(OtherCode, pc));
 
             Assert.Equal(OtherCode, device.Code);

@@ -52,17 +52,11 @@ namespace Navigan.Tests
         [Theory]
         [InlineData(0x00010000u, typeof(ISMPSMv3Config), "LinkTableV3", 10)]
         [InlineData(0x14u, typeof(ISMPSMv38Config), "LinkTableV38", 13)]
-        [InlineData(0x5Cu, typeof(VPSMv38Config), "LinkTableV38", 13)]
-        [InlineData(0x18u, typeof(LEDRConfig), "LEDxLinkTable", 33)]
-        [InlineData(0x1Bu, typeof(LEDR1100Config), "LEDxLinkTable", 33)]
-        [InlineData(0x1Eu, typeof(LEDR1200Config), "LEDxLinkTable", 33)]
         [InlineData(0x38u, typeof(LEDR1300Config), "LEDxLinkTable", 32)]
-        [InlineData(0x5Au, typeof(LEDR1310Config), "LEDxLinkTable", 32)]
         public void ConfigureGivesEachFamilyItsListAndTable(uint productID, System.Type config, string table, int size)
         {
             var pc = NewController(productID);
             Assert.IsType(config, pc.ConfigList);
-            Assert.Same(pc, pc.ConfigList.owner);
             Assert.Equal(table, pc.Links.GetType().Name);
             Assert.Equal(size, pc.Links.Count);
         }

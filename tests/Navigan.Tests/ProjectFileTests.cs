@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using Cyrovex.Utilities;
 using WPFPageSwitch;
 using WPFPageSwitch.ConfigList;
@@ -8,6 +9,19 @@ using Xunit;
 
 namespace Navigan.Tests
 {
+    // The persistence data and the backups go next to the user's configuration folder; the tests
+    // point that folder at a temporary one and delete it when they end.
+    static class TemporaryConfigFolder
+    {
+        [ModuleInitializer]
+        internal static void Use()
+        {
+            string folder = Directory.CreateTempSubdirectory("Navigan.Tests.").FullName;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder + "/");
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => Directory.Delete(folder, true);
+        }
+    }
+
     public class ProjectFileTests
     {
         static Controller controller;
@@ -109,45 +123,28 @@ namespace Navigan.Tests
         public void AutoSaveWritesTheBackupAndKnowsItsName()
         {
             AddController(0x01000003, 0x14, "Store");
-            controller.ProjectName = "AutoSaveTest" + Guid.NewGuid().ToString("N");
+            controller.ProjectName = "AutoSaveTest";
             string backup = Path.Combine(Path.GetDirectoryName(ReadWrite.PersistencePath), "Backups", controller.ProjectName + ".xml");
-            try
-            {
-                controller.AutoSave();
-                Assert.True(File.Exists(backup));
-                Assert.Contains(controller.ProjectName, controller.ExistingProjectNames);
-                Assert.False(controller.ProjectSaved);
-            }
-            finally
-            {
-                File.Delete(backup);
-            }
+
+            controller.AutoSave();
+
+            Assert.True(File.Exists(backup));
+            Assert.Contains(controller.ProjectName, controller.ExistingProjectNames);
+            Assert.False(controller.ProjectSaved);
         }
 
         [Fact]
         public void PersistenceDataKeepsControllerAndLinkNames()
         {
-            string path = ReadWrite.PersistencePath;
-            byte[] before = File.Exists(path) ? File.ReadAllBytes(path) : null;
-            try
-            {
-                AddController(0x01000004, 0x3D, "Lobby");
-                PersistentLinkInfo.FromIdentity(0x0022CCDD, 0xF60202, LinkType.SingleRocker).Name = "Lobby switch";
-                Assert.True(ReadWrite.WritePersistenceData());
-                PersistentControllerInfo.dictionary.Clear();
-                PersistentLinkInfo.dictionary.Clear();
+            AddController(0x01000004, 0x3D, "Lobby");
+            PersistentLinkInfo.FromIdentity(0x0022CCDD, 0xF60202, LinkType.SingleRocker).Name = "Lobby switch";
+            Assert.True(ReadWrite.WritePersistenceData());
+            PersistentControllerInfo.dictionary.Clear();
+            PersistentLinkInfo.dictionary.Clear();
 
-                Assert.True(ReadWrite.ReadPersistenceData());
-                Assert.Equal("Lobby", PersistentControllerInfo.FromID(0x01000004).Name);
-                Assert.Equal("Lobby switch", PersistentLinkInfo.FromIdentity(0x0022CCDD, 0xF60202, LinkType.SingleRocker).Name);
-            }
-            finally
-            {
-                if (before != null)
-                    File.WriteAllBytes(path, before);
-                else
-                    File.Delete(path);
-            }
+            Assert.True(ReadWrite.ReadPersistenceData());
+            Assert.Equal("Lobby", PersistentControllerInfo.FromID(0x01000004).Name);
+            Assert.Equal("Lobby switch", PersistentLinkInfo.FromIdentity(0x0022CCDD, 0xF60202, LinkType.SingleRocker).Name);
         }
     }
 }

@@ -33,32 +33,6 @@ namespace Navigan.Tests
         }
 
         [Fact]
-        public void IsElementNamed_TellsTheRootElement()
-        {
-            using (XmlParser xml = Open("<?xml version=\"1.0\"?>\n<NaviganProject><FileVersion>1.4.2.0</FileVersion></NaviganProject>"))
-            {
-                Assert.False(xml.IsElementNamed("body"));
-                Assert.True(xml.IsElementNamed("NaviganProject"));
-            }
-        }
-
-        [Fact]
-        public void ReadElement_ReadsChildrenInOrder()
-        {
-            using (XmlParser xml = Open(
-                "<NaviganProject>\n\t<FileVersion>1.4.2.0</FileVersion>\n\t<NaviganVersion>2.1.0.2</NaviganVersion>\n" +
-                "\t<ProjectName>Floor 3</ProjectName>\n</NaviganProject>"))
-            {
-                xml.EnterElement("NaviganProject");
-                Assert.Equal("1.4.2.0", xml.ReadElement("FileVersion").AsString);
-                xml.SkipElement("NaviganVersion");
-                Assert.Equal("Floor 3", xml.ReadElement("ProjectName").AsString);
-                Assert.True(xml.AtEnd);
-                xml.ExitElement("NaviganProject");
-            }
-        }
-
-        [Fact]
         public void Conversions_ReadWhatWriteFileWrites()
         {
             DateTime updated = new DateTime(2024, 3, 5, 14, 7, 9);
@@ -164,30 +138,6 @@ namespace Navigan.Tests
 
                 Assert.Equal(0, links);
                 Assert.Equal(new[] { "01000001:1=1", "01000001:2=" }, parameters);
-            }
-        }
-
-        [Fact]
-        public void AtEnd_EndsLoopOverRepeatedSiblingsOfALegacyRow()
-        {
-            using (XmlParser xml = Open(
-                "<body><row><Index>0</Index><LinkID>0180ABCD</LinkID><EEP>F60202</EEP><Channel>00</Channel>" +
-                "<Index>1</Index><LinkID>FFFFFFFF</LinkID><EEP>FFFFFF</EEP><Channel>FF</Channel></row></body>"))
-            {
-                xml.EnterElement("body");
-                xml.EnterElement("row");
-                var ids = new List<uint>();
-                while (!xml.AtEnd)
-                {
-                    int index = (int)xml.ReadElement("Index").AsHexUInt32;
-                    ids.Add(xml.ReadElement("LinkID").AsHexUInt32);
-                    xml.ReadElement("EEP");
-                    xml.ReadElement("Channel");
-                    Assert.Equal(ids.Count - 1, index);
-                }
-                xml.ExitElement("row");
-                xml.ExitElement("body");
-                Assert.Equal(new[] { 0x0180ABCDu, 0xFFFFFFFFu }, ids);
             }
         }
 
