@@ -118,8 +118,6 @@ namespace WPFPageSwitch
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
-            if (e == null) throw new ArgumentNullException("e");
-
             e.Cancel = true;
             if (App.InActivity) { return; }
 

@@ -1,15 +1,12 @@
 namespace WPFPageSwitch
 {
     /// <summary>
-    /// Diagnostics log of one source of messages.
+    /// Diagnostics log of one source of messages; nothing is logged through it yet.
     /// </summary>
     public class DiagnosticsLog
     {
-        public string Source { get; private set; }
-
         public DiagnosticsLog(string source)
         {
-            Source = source;
         }
     }
 }

@@ -30,8 +30,6 @@ namespace WPFPageSwitch {
         private readonly BlockingCollection<byte[]> radioQueue = new BlockingCollection<byte[]>();
 
         public ESP3Packet(Stream port) {
-            if(port == null)
-                throw new ArgumentNullException("port");
             this.port = port;
 
             var reader = new Thread(ReadFrames) {IsBackground = true, Name = "ESP3 reader"};
@@ -115,9 +113,6 @@ namespace WPFPageSwitch {
         ///     Message data of a type-7 frame: after function and manufacturer ID, before the optional data.
         /// </summary>
         public static byte[] getType7data(byte[] frame) {
-            if(frame == null)
-                throw new ArgumentNullException("frame");
-
             var dataLength = (frame[1] << 8) | frame[2];
             var message = new byte[dataLength - sizeOfFunction - sizeOfManID];
             Array.Copy(frame, offsetOfData + sizeOfFunction + sizeOfManID, message, 0, message.Length);
@@ -130,9 +125,6 @@ namespace WPFPageSwitch {
         }
 
         public void sendESP3Packet(byte packetType, List<byte> data, List<byte> optData) {
-            if(data == null)
-                throw new ArgumentNullException("data");
-
             var frame = new List<byte> {
                 SyncByte,
                 (byte) (data.Count >> 8),

@@ -5,7 +5,6 @@
 using System;
 using System.Globalization;
 using System.Windows;
-using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
 
@@ -70,12 +69,7 @@ namespace WPFPageSwitch
             dialog.noButton.Visibility = (allowedResponses & ReportResponses.No) != 0 ? Visibility.Visible : Visibility.Collapsed;
             dialog.response = (allowedResponses & ReportResponses.No) != 0 ? ReportResponses.No : ReportResponses.OK;
 
-            // A report may open while WindowShield shows the wait cursor; the dialog gets the
-            // normal cursor while it is open.
-            Cursor cursor = Mouse.OverrideCursor;
-            Mouse.OverrideCursor = null;
             dialog.ShowDialog();
-            Mouse.OverrideCursor = cursor;
             return dialog.response;
         }
 

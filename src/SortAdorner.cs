@@ -25,12 +25,6 @@ namespace WPFPageSwitch
         {
             base.OnRender(drawingContext);
 
-            // No arrow on a header too narrow to hold it beside its text.
-            if (AdornedElement.RenderSize.Width < 20)
-            {
-                return;
-            }
-
             drawingContext.PushTransform(new TranslateTransform(AdornedElement.RenderSize.Width - 15, (AdornedElement.RenderSize.Height - 5) / 2));
             drawingContext.DrawGeometry(Brushes.Black, null, Direction == ListSortDirection.Ascending ? ascendingArrow : descendingArrow);
             drawingContext.Pop();

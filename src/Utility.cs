@@ -4,7 +4,6 @@
  */
 using System;
 using System.Globalization;
-using System.Text;
 
 namespace WPFPageSwitch
 {
@@ -30,22 +29,12 @@ namespace WPFPageSwitch
         // "00001A2B" becomes { 0x00, 0x00, 0x1A, 0x2B }.
         public static byte[] HexStringToByteArray(string hex)
         {
-            byte[] result = new byte[hex.Length / 2];
-            for (int i = 0; i < result.Length; i++)
-            {
-                result[i] = byte.Parse(hex.Substring(i * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
-            }
-            return result;
+            return Convert.FromHexString(hex);
         }
 
         public static string ByteArrayToHexString(byte[] data)
         {
-            StringBuilder sb = new StringBuilder(data.Length * 2);
-            foreach (byte b in data)
-            {
-                sb.Append(b.ToString("X2", CultureInfo.InvariantCulture));
-            }
-            return sb.ToString();
+            return Convert.ToHexString(data);
         }
 
         public static uint HexStringToUInt32(string hex)

@@ -1,6 +1,5 @@
 /*
- * Tracks a single input contact (door or window) from 1BS data telegrams and notifies the links
- * on every contact report.
+ * A single input contact, door or window (1BS): every contact report notifies the links.
  */
 using System;
 using WPFPageSwitch.Links;
@@ -11,16 +10,7 @@ namespace WPFPageSwitch.Devices
 
 	internal class DDS_D50001 : DeviceDataStore
 	{
-		// Parameters of the last telegram
-		private bool? closed;
-
 		#region Properties
-
-		public bool? IsClosed
-		{
-			// Null means unknown: no telegram yet, or reset since.
-			get { return closed; }
-		}
 
 		// Description
 		public override string GeneralDescription
@@ -28,25 +18,19 @@ namespace WPFPageSwitch.Devices
 			get { return "Door Contact"; }
 		}
 
-		// Reset all the variables
+		// Nothing of the telegrams is kept
 		protected override void Reset()
 		{
-			closed = null;
 		}
 
 		#endregion
 
 		#region Device methods
 
-		// Parse all the bits of a telegram
+		// Every data telegram is told to the links
 		protected override bool On1BSTelegram(byte data, byte msgSignalStrength)
 		{
-			// Bit 0: 1 closed, 0 open
-			closed = (data & 0x01) != 0;
-
-			// Tell about the contact state
 			OnLinkActivity(LinkType.General, LinkType.DoorContact, LinkType.WindowContact);
-
 			return true;
 		}
 

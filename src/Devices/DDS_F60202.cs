@@ -1,6 +1,6 @@
 /*
- * Tracks a two-rocker switch from RPS telegrams: a press marks the pressed buttons and notifies
- * single rocker links and the dual rocker links of the pressed rocker(s); a release clears them.
+ * A two-rocker switch (RPS): a press notifies single rocker links and the dual rocker links of
+ * the pressed rocker(s).
  */
 using System;
 using WPFPageSwitch.Links;
@@ -11,23 +11,7 @@ namespace WPFPageSwitch.Devices
 
 	internal class DDS_F60202 : DeviceDataStore
 	{
-		// Parameters of the last telegram
-		private RockerStatus rockerA;
-		private RockerStatus rockerB;
-
 		#region Properties
-
-		public RockerStatus RockerA
-		{
-			// Buttons of rocker A (R 0/1) held down; None after a release or reset.
-			get { return rockerA; }
-		}
-
-		public RockerStatus RockerB
-		{
-			// Buttons of rocker B (R 2/3) held down; None after a release or reset.
-			get { return rockerB; }
-		}
 
 		// Description
 		public override string GeneralDescription
@@ -35,42 +19,24 @@ namespace WPFPageSwitch.Devices
 			get { return "Rocker Switch"; }
 		}
 
-		// Reset all the variables
+		// Nothing of the telegrams is kept
 		protected override void Reset()
 		{
-			rockerA = RockerStatus.None;
-			rockerB = RockerStatus.None;
 		}
 
 		#endregion
 
 		#region Device methods
 
-		// Parse all the bits of a telegram
+		// A press notifies the links of the pressed rocker(s); a release notifies none
 		protected override bool OnRPSTelegram(byte status, byte data, byte signalStrength)
 		{
-			// T21 is always set by this profile
-			if ((status & 0x20) == 0)
-				return false;
+			if ((data & 0x10) == 0)
+				return true;
 
-			bool energyBow = (data & 0x10) != 0;
-
-			// NU = 0: number of buttons pressed together (0 none, 3 = three or four)
+			// NU = 0: three or four buttons at once, both rockers are involved
 			if ((status & 0x10) == 0)
 			{
-				if (!energyBow)
-				{
-					// Release
-					if (data != 0x00)
-						return false;
-					rockerA = RockerStatus.None;
-					rockerB = RockerStatus.None;
-					return true;
-				}
-
-				// Several buttons at once: both rockers are involved
-				rockerA = RockerStatus.IO;
-				rockerB = RockerStatus.IO;
 				OnLinkActivity(LinkType.SingleRocker, LinkType.DualRockerLeft, LinkType.DualRockerRight);
 				return true;
 			}
@@ -79,37 +45,11 @@ namespace WPFPageSwitch.Devices
 			int first = data >> 5;
 			int second = (data >> 1) & 0x07;
 			bool secondAction = (data & 0x01) != 0;
-			if (first > 3 || (secondAction && second > 3))
-				return false;
-
-			if (!energyBow)
-			{
-				// Release
-				rockerA = RockerStatus.None;
-				rockerB = RockerStatus.None;
-				return true;
-			}
-
-			rockerA = RockerStatus.None;
-			rockerB = RockerStatus.None;
-			Press(first);
-			if (secondAction)
-				Press(second);
 
 			// Rocker A goes to dual rocker right links, rocker B to dual rocker left links
 			OnLinkActivity(LinkType.SingleRocker, Side(first), secondAction ? Side(second) : Side(first));
 
 			return true;
-		}
-
-		// Mark one button (R value 0..3) as held down
-		private void Press(int button)
-		{
-			RockerStatus side = (button & 0x01) == 0 ? RockerStatus.I : RockerStatus.O;
-			if (button < 2)
-				rockerA |= side;
-			else
-				rockerB |= side;
 		}
 
 		// Dual rocker link type of a button (R value 0..3)

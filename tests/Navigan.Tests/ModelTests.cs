@@ -138,10 +138,8 @@ namespace Navigan.Tests
             Assert.Equal(1, light.ActivityCounter);
             Assert.Equal(0x38, light.SignalStrength);
 
-            // D2-40-00 from the controller itself: output on, level 128
-            Assert.Null(((DDS_D24000)pc.Device).CurrentVoltage);
+            // D2-40-00 from the controller itself counts on its row
             DeviceDataStore.OnRadioTelegram(Radio(0xD2, new byte[] { 0xA0, 0x80 }, RelayID, 0, 0x30));
-            Assert.Equal(10.0 * 128 / 255, ((DDS_D24000)pc.Device).CurrentVoltage.Value, 6);
             Assert.Equal(1, controller.ControllerWorkingListGUI[0].ActivityCounter);
 
             // While learning, a 4BS teach-in (A5-06-03) and a rocker press are learned.

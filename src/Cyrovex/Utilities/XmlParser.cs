@@ -31,16 +31,7 @@ namespace Cyrovex.Utilities
             settings.IgnoreProcessingInstructions = true;
             settings.CloseInput = true;
             reader = XmlReader.Create(File.OpenRead(path), settings);
-            try
-            {
-                reader.MoveToContent();
-            }
-            catch (XmlException)
-            {
-                // The caller gets no object to dispose, so the file is closed here.
-                reader.Dispose();
-                throw;
-            }
+            reader.MoveToContent();
         }
 
         public bool IsElementNamed(string name)
@@ -99,15 +90,7 @@ namespace Cyrovex.Utilities
         public XmlValue ReadElement(string name)
         {
             Expect(name);
-            string text;
-            try
-            {
-                text = reader.ReadElementContentAsString();
-            }
-            catch (XmlException e)
-            {
-                throw new XmlParserException("Element <" + name + "> does not hold plain text", e);
-            }
+            string text = reader.ReadElementContentAsString();
             reader.MoveToContent();
             return new XmlValue(name, text);
         }
