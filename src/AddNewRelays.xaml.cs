@@ -273,12 +273,11 @@ namespace WPFPageSwitch
                 SharedMainWindow.mainWindow.relayList.Items.SortDescriptions.Clear();
             }
 
+            SharedMainWindow.mainWindow.CtrlSortDirection = ListSortDirection.Descending;
             SharedMainWindow.mainWindow.CtrlViewSortCol = col;
             SharedMainWindow.mainWindow.CtrlViewSortAdorner = new SortAdorner(SharedMainWindow.mainWindow.CtrlViewSortCol, SharedMainWindow.mainWindow.CtrlSortDirection);
             AdornerLayer.GetAdornerLayer(SharedMainWindow.mainWindow.CtrlViewSortCol).Add(SharedMainWindow.mainWindow.CtrlViewSortAdorner);
             SharedMainWindow.mainWindow.relayList.Items.SortDescriptions.Add(new SortDescription(sortBy, SharedMainWindow.mainWindow.CtrlSortDirection));
-
-            SharedMainWindow.mainWindow.CtrlSortDirection = ListSortDirection.Descending;
 
             SharedMainWindow.mainWindow.UpdateCtrlList();
             SharedMainWindow.mainWindow.UpdateMainDisplay();
@@ -357,7 +356,7 @@ namespace WPFPageSwitch
             noControllersFoundLabel.Visibility = System.Windows.Visibility.Hidden;
 
 
-            SharedController.controller.FindControllers(Controller.CurrentPassword);
+            App.RunActivity(() => SharedController.controller.FindControllers(Controller.CurrentPassword));
             findRelays.IsEnabled = true;
             SharedMainWindow.mainWindow.findRelaysButton.IsEnabled = true;
             stackPanelSpinner.Visibility = Visibility.Hidden;

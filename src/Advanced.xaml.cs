@@ -46,6 +46,7 @@ namespace WPFPageSwitch
             if (pc == null)
             {
                 Msg = "";
+                UpdateCurrentVal();
                 return;
             }
 

@@ -7,6 +7,7 @@
 using System;
 using System.Windows;
 using System.Threading;
+using System.Runtime.ExceptionServices;
 using System.Windows.Threading;
 using Cyrovex.Utilities;
 using System.Windows.Interop;
@@ -41,11 +42,14 @@ namespace WPFPageSwitch
 
             inActivity = true;
             // PushFrame blocks here yet keeps dispatching UI messages until the worker clears
-            // Continue on the UI thread.
+            // Continue on the UI thread. An exception of the activity ends the frame as well and
+            // is thrown again here, on the UI thread, once the windows are released.
             var frame = new DispatcherFrame();
+            Exception error = null;
             new Thread(() =>
             {
-                activity();
+                try { activity(); }
+                catch (Exception ex) { error = ex; }
                 OnUI(() => frame.Continue = false);
             }).Start();
             Dispatcher.PushFrame(frame);
@@ -53,6 +57,15 @@ namespace WPFPageSwitch
             SharedMainWindow.mainWindow.AnimateDolphin(false);
 
             WindowShield.ReleaseAllWindows();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        // An exception that reaches the UI thread, such as one RunActivity throws again, is
+        // reported and the program goes on.
+        private void OnDispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
+        {
+            DisplayReport(ReportSeverity.Error, "Error", WPFPageSwitch.Properties.Resources.UnhandledException, e.Exception.Message);
+            e.Handled = true;
         }
 
         public static bool InActivity { get { return inActivity; } }

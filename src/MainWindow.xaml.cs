@@ -551,7 +551,7 @@ namespace WPFPageSwitch
                 }
             }
 
-            relayList.SelectedItem = relayList.SelectedIndex = selectedIndex;
+            relayList.SelectedIndex = selectedIndex;
             SharedController.controller.AutoSave();
 
             UpdateCtrlList();

@@ -9,6 +9,7 @@ namespace WPFPageSwitch
 
         private volatile ResponseStatus status;
         private bool multi;
+        private Stopwatch timer;
 
         #endregion // DataMembers
 
@@ -26,6 +27,7 @@ namespace WPFPageSwitch
         {
             this.multi = false;
             this.status = ResponseStatus.Expected;
+            this.timer = new Stopwatch();
         }
 
         /// <summary>
@@ -41,6 +43,7 @@ namespace WPFPageSwitch
         {
             this.multi = true;
             this.status = ResponseStatus.Expected;
+            this.timer = new Stopwatch();
         }
 
         /// <summary>
@@ -235,7 +238,6 @@ namespace WPFPageSwitch
         #endregion // Methods
 
         #region Static Members
-        private static Stopwatch timer = new Stopwatch();
         private static object synclock = new object();
         #endregion //Static Memebers
     }

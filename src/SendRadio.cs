@@ -51,8 +51,7 @@ namespace WPFPageSwitch {
         private void Send(byte rorg, List<byte> data, List<byte> optData) {
             var radiodata = new List<byte> {rorg};
             radiodata.AddRange(data);
-            radiodata.AddRange(optData);
-            esp3.sendESP3Packet(PacketTypeRadio, radiodata);
+            esp3.sendESP3Packet(PacketTypeRadio, radiodata, optData);
         }
 
 

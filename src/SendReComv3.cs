@@ -71,10 +71,16 @@ namespace WPFPageSwitch {
 
             switch(function) {
                 //---REPEATER FUNCTIONS WITH RESPONSE---
+                case FUNCTION_CODE.FunctionGetLinkTableInfoResponse:
+                    GetLinkTableInfoResponse(packet);
+                    break;
                 case FUNCTION_CODE.FunctionGetLinkTableContentResponse:
                     GetLinkTableContentResponse(packet);
                     break;
                     //---CONFIG MANAGEMENT---
+                case FUNCTION_CODE.FunctionGetConfigMgmtInfoResponse:
+                    GetConfigMgmtInfoResponse(packet);
+                    break;
                 case FUNCTION_CODE.FunctionGetConfigResponse:
                     GetConfigResponse(packet);
                     break;
@@ -266,20 +272,16 @@ namespace WPFPageSwitch {
             if(payload == null)
                 throw new ArgumentNullException("payload");
 
-            try {
-                var data = new List<byte> {
-                    defaultParameterFlag,
-                    index
-                };
-                foreach(var b in payload) {
-                    data.Add(b);
-                }
-                var dataBytes = data.ToArray();
-                var o2 = uintToByteArray(optData, 4);
-                Send(FUNCTION_CODE.FunctionSetConfig, dataBytes, o2);
+            var data = new List<byte> {
+                defaultParameterFlag,
+                index
+            };
+            foreach(var b in payload) {
+                data.Add(b);
             }
-            catch(Exception) {
-            }
+            var dataBytes = data.ToArray();
+            var o2 = uintToByteArray(optData, 4);
+            Send(FUNCTION_CODE.FunctionSetConfig, dataBytes, o2);
         }
 
         public void ResetParameterDefaults(uint optData) {

@@ -95,7 +95,7 @@ namespace WPFPageSwitch {
                 shift--;
             }
 
-            var manID = packet[21];
+            var manID = packet[22];
 
             if(QueryIDResponseEvent != null)
                 QueryIDResponseEvent(senderID, manID);

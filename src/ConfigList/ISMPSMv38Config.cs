@@ -165,7 +165,7 @@ namespace WPFPageSwitch.ConfigList
 
         public override uint GetMax(uint index)
         {
-            return (uint)Math.Pow(2,(8*GetSize(index)))-1;
+            return (uint)(Math.Pow(2,(8*GetSize(index)))-1);
         }
 
         public override string GetDescription(uint index)

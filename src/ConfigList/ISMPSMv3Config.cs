@@ -146,7 +146,7 @@ namespace WPFPageSwitch.ConfigList
         {
             uint ret = 0;
 
-            ret = (UInt32)Math.Pow(2, 8 * GetSize(index)) - 1;
+            ret = (UInt32)(Math.Pow(2, 8 * GetSize(index)) - 1);
 
             return ret;
         }

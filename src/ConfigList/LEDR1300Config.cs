@@ -1879,6 +1879,7 @@ namespace WPFPageSwitch.ConfigList
                 case Definition.LEDR1300v38Def.SCENE_SWITCH_2:
                 case Definition.LEDR1300v38Def.SCENE_SWITCH_3:
                 case Definition.LEDR1300v38Def.SCENE_SWITCH_4:
+                case Definition.LEDR1300v38Def.MASTER_SLAVE:
                     return 1;
                 case Definition.LEDR1300v38Def.ROCKER_RAMP_UP:
                 case Definition.LEDR1300v38Def.ROCKER_RAMP_DOWN:
@@ -1992,6 +1993,7 @@ namespace WPFPageSwitch.ConfigList
                 case Definition.LEDR1300v38Def.SCENE_SWITCH_2:
                 case Definition.LEDR1300v38Def.SCENE_SWITCH_3:
                 case Definition.LEDR1300v38Def.SCENE_SWITCH_4:
+                case Definition.LEDR1300v38Def.MASTER_SLAVE:
                     return 255;
                 default:
                     return 0;

@@ -364,6 +364,7 @@ namespace WPFPageSwitch.ConfigList
         case LEDR1310v38Def.SCENE_SWITCH_2:
         case LEDR1310v38Def.SCENE_SWITCH_3:
         case LEDR1310v38Def.SCENE_SWITCH_4:
+        case LEDR1310v38Def.MASTER_SLAVE:
           return 1;
 
         default:
@@ -450,6 +451,7 @@ namespace WPFPageSwitch.ConfigList
         case LEDR1310v38Def.SCENE_SWITCH_2:
         case LEDR1310v38Def.SCENE_SWITCH_3:
         case LEDR1310v38Def.SCENE_SWITCH_4:
+        case LEDR1310v38Def.MASTER_SLAVE:
           return 255;
 
         default:

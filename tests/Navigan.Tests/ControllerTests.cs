@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using Navigan.Stubs.Gateway;
 using WPFPageSwitch;
 using WPFPageSwitch.ConfigList;
@@ -236,6 +238,20 @@ namespace Navigan.Tests
 
             controller.Toggle(pc.Password, pc.RelayID);
             Assert.False(device.Output);
+        }
+
+        [Fact]
+        public void AWaitThatEndsLeavesAnotherMonitorsTimeoutRunning()
+        {
+            var search = new ResponseMonitor();
+            search.StartMulti();
+            var searching = Task.Run(() => search.WaitForResponse(300));
+            Thread.Sleep(50);
+            var ping = new ResponseMonitor();
+            ping.Start();
+
+            Assert.Equal(ResponseStatus.Timeout, ping.WaitForResponse(50));
+            Assert.True(searching.Wait(5000));
         }
 
         [Fact]

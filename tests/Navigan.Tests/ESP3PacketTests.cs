@@ -73,6 +73,46 @@ namespace Navigan.Tests
             }
 
             Assert.Equal(Hex("D2 40 00 2D"), ESP3Packet.getType7data(PingAnswer));
+
+            // An addressed telegram keeps its subtelegram and destination in the optional data.
+            using (var stream = new ScriptedStream())
+            {
+                new SendRadio(new ESP3Packet(stream)).sendGenericRadio(0xF6, "10", 0x0011AABBu, 0x30, 0x0185874Au);
+                Assert.Equal(Hex("55 00 07 06 01"), stream.Written.Take(5));
+                Assert.Equal(Hex("03 01 85 87 4A FF"), stream.Written.Skip(13).Take(6));
+            }
+        }
+
+        [Fact]
+        public void AnswersReachTheirEventsWithTheirFields()
+        {
+            using (var stream = new ScriptedStream())
+            {
+                var esp3 = new ESP3Packet(stream);
+                var reMan = new SendReMan(esp3);
+                var reCom = new SendReComv3(esp3);
+                uint id = 0;
+                byte signal = 0;
+                byte[] info = null;
+                reMan.QueryIDResponseEvent += (i, s) => { id = i; signal = s; };
+                reCom.GetLinkTableInfoResponseEvent += b => info = b;
+
+                reMan.IncomingPacket(Hex("55 00 08 0A 07 00 07 04 07 FF D2 40 00 00 FF FF FF FF 01 85 87 4A 3D 00 00"));
+                reCom.IncomingPacket(Hex("55 00 09 0A 07 00 08 10 07 FF 50 00 00 03 18 FF FF FF FF 01 85 87 4A 3D 00 00"));
+
+                Assert.Equal(0x0185874Au, id);
+                Assert.Equal(0x3D, signal);
+                Assert.Equal(Hex("50 00 00 03 18"), info);
+            }
+        }
+
+        [Fact]
+        public void ParameterSentOnAClosedPortThrows()
+        {
+            var port = new MemoryStream();
+            port.Dispose();
+            var reCom = new SendReComv3(new ESP3Packet(port));
+            Assert.Throws<ObjectDisposedException>(() => reCom.SetParameter(1, new byte[] { 0x01, 0xF4 }, 0x0185874A));
         }
 
         static byte[] Hex(string text)

@@ -66,6 +66,7 @@ namespace Navigan.Tests
         {
             var cfg = (LEDR1310Config)NewController(0x3D).ConfigList;
             Assert.NotEqual(cfg.ParameterNameToIndex("RockerSwitchUp"), cfg.ParameterNameToIndex("MasterSlave"));
+            Assert.Equal(1u, cfg.GetSize((uint)cfg.ParameterNameToIndex("MasterSlave")));
             cfg.ChRockerSwitchUp = 5;
             cfg.ChMasterSlave = 1;
             Assert.Equal(5, cfg.GetNewData(1));
