@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using Navigan.Stubs.Gateway;
 using WPFPageSwitch;
 using WPFPageSwitch.ConfigList;
@@ -245,13 +244,14 @@ namespace Navigan.Tests
         {
             var search = new ResponseMonitor();
             search.StartMulti();
-            var searching = Task.Run(() => search.WaitForResponse(300));
+            var searching = new Thread(() => search.WaitForResponse(300)) { IsBackground = true };
+            searching.Start();
             Thread.Sleep(50);
             var ping = new ResponseMonitor();
             ping.Start();
 
             Assert.Equal(ResponseStatus.Timeout, ping.WaitForResponse(50));
-            Assert.True(searching.Wait(5000));
+            Assert.True(searching.Join(5000));
         }
 
         [Fact]
