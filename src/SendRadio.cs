@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using WPFPageSwitch.Devices;
-using WPFPageSwitch;
 
 #endregion
 
@@ -139,7 +138,7 @@ namespace WPFPageSwitch {
             }
             packeddata.Add(status);
 
-            Send(0xD5, packeddata);
+            Send((byte) RORG_ENUM._1BS, packeddata);
         }
 
         public void send1BS(byte data, uint sender, byte status, uint dest) {
@@ -168,7 +167,7 @@ namespace WPFPageSwitch {
             }
             optData.Add(SendCase);
 
-            Send(0xD5, packeddata, optData);
+            Send((byte) RORG_ENUM._1BS, packeddata, optData);
         }
 
         public void send4BS(uint data) {
@@ -195,7 +194,7 @@ namespace WPFPageSwitch {
             }
             packeddata.Add(status);
 
-            Send(0xA5, packeddata);
+            Send((byte) RORG_ENUM._4BS, packeddata);
         }
 
         public void send4BS(uint data, uint sender, byte status, uint dest) {
@@ -227,17 +226,17 @@ namespace WPFPageSwitch {
             }
             optData.Add(SendCase);
 
-            Send(0xA5, packeddata, optData);
+            Send((byte) RORG_ENUM._4BS, packeddata, optData);
         }
 
         public void send4BSLearn(byte func, byte type, byte manID1, byte manID2) {
-            var tmp = new[] {
+            var teachInBytes = new[] {
                 (byte)(func << 2 | type >> 5),
                 (byte)(type << 3 | manID1),
                 manID2,
-                0x87
+                (byte) DEFAULT_VALUE.DefaultLearn
             };
-            var data = (uint) (tmp[0] << 24 | tmp[1] << 16 | tmp[2] << 8 | tmp[3]);
+            var data = (uint) (teachInBytes[0] << 24 | teachInBytes[1] << 16 | teachInBytes[2] << 8 | teachInBytes[3]);
 
             send4BS(data);
         }
@@ -262,7 +261,7 @@ namespace WPFPageSwitch {
             }
             packeddata.Add(status);
 
-            Send(0xF6, packeddata);
+            Send((byte) RORG_ENUM.RPS, packeddata);
         }
 
         public void sendRPS(byte data, uint sender, byte status, uint dest) {
@@ -291,7 +290,7 @@ namespace WPFPageSwitch {
             }
             optData.Add(SendCase);
 
-            Send(0xF6, packeddata, optData);
+            Send((byte) RORG_ENUM.RPS, packeddata, optData);
         }
 
 

@@ -172,28 +172,23 @@ namespace WPFPageSwitch {
         }
 
         public void CustomMessage(FUNCTION_CODE function, byte[] data, uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(function, data, o2);
+            Send(function, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void GetLinkTableInfo(uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionGetLinkTableInfo, null, o2);
+            Send(FUNCTION_CODE.FunctionGetLinkTableInfo, null, uintToByteArray(optData, sizeOfID));
         }
 
         public void SetInboundRemoteTeachMode(byte[] data, uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionSetInboundRemoteTeach, data, o2);
+            Send(FUNCTION_CODE.FunctionSetInboundRemoteTeach, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void TriggerOutboundRemoteTeach(byte[] data, uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionTriggerOutboundRemoteTeach, data, o2);
+            Send(FUNCTION_CODE.FunctionTriggerOutboundRemoteTeach, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void GetLinkTableContent(byte[] data, uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionGetLinkTableContent, data, o2);
+            Send(FUNCTION_CODE.FunctionGetLinkTableContent, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void GetLinkTableContent(byte tableDirection, byte startIndex, byte endIndex, uint optData) {
@@ -202,8 +197,7 @@ namespace WPFPageSwitch {
                 startIndex,
                 endIndex
             };
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionGetLinkTableContent, data, o2);
+            Send(FUNCTION_CODE.FunctionGetLinkTableContent, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void GetInboundLinkTableContent(byte startIndex, byte endIndex, uint optData) {
@@ -227,17 +221,15 @@ namespace WPFPageSwitch {
                 link.linkIndex
             };
 
-            foreach(var i in uintToByteArray(link.linkID, 4)) {
+            foreach(var i in uintToByteArray(link.linkID, sizeOfID)) {
                 linkData.Add(i);
             }
             linkData.Add(link.linkEEP.rorg);
             linkData.Add(link.linkEEP.func);
             linkData.Add(link.linkEEP.type);
-            linkData.Add((byte) link.linkChannel);
+            linkData.Add(link.linkChannel);
 
-            var data = linkData.ToArray();
-            var optDataBytes = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionSetLinkTableContent, data, optDataBytes);
+            Send(FUNCTION_CODE.FunctionSetLinkTableContent, linkData.ToArray(), uintToByteArray(optData, sizeOfID));
         }
 
         public void SetInboundLinkTableContent(Link link, uint optData) {
@@ -249,8 +241,7 @@ namespace WPFPageSwitch {
         }
 
         public void GetConfigManagementInfo(uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionGetConfigMgmtInfo, null, o2);
+            Send(FUNCTION_CODE.FunctionGetConfigMgmtInfo, null, uintToByteArray(optData, sizeOfID));
         }
 
         public void GetParameters(byte fileOrParameter, byte startIndex, byte endIndex, uint optData) {
@@ -259,13 +250,11 @@ namespace WPFPageSwitch {
                 startIndex,
                 endIndex
             };
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionGetConfig, data, o2);
+            Send(FUNCTION_CODE.FunctionGetConfig, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void GetConfig(byte[] data, uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionGetConfig, data, o2);
+            Send(FUNCTION_CODE.FunctionGetConfig, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void SetParameter(byte index, byte[] payload, uint optData) {
@@ -279,19 +268,15 @@ namespace WPFPageSwitch {
             foreach(var b in payload) {
                 data.Add(b);
             }
-            var dataBytes = data.ToArray();
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionSetConfig, dataBytes, o2);
+            Send(FUNCTION_CODE.FunctionSetConfig, data.ToArray(), uintToByteArray(optData, sizeOfID));
         }
 
         public void ResetParameterDefaults(uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionResetDefaults, new[] {defaultParameterFlag}, o2);
+            Send(FUNCTION_CODE.FunctionResetDefaults, new[] {defaultParameterFlag}, uintToByteArray(optData, sizeOfID));
         }
 
         public void RadioLinkTestControl(byte[] data, uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionRadioLinkTestControl, data, o2);
+            Send(FUNCTION_CODE.FunctionRadioLinkTestControl, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void GetProductID() {
@@ -299,8 +284,7 @@ namespace WPFPageSwitch {
         }
 
         public void GetProductID(uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionProductID, null, o2);
+            Send(FUNCTION_CODE.FunctionProductID, null, uintToByteArray(optData, sizeOfID));
         }
 
         public void Send(FUNCTION_CODE function) {

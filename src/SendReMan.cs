@@ -102,12 +102,12 @@ namespace WPFPageSwitch {
         }
 
         private void PingResponse(byte[] packet) {
-            var repeaterVersion = new byte[4];
-            Array.Copy(packet, 10, repeaterVersion, 0, 4);
+            var eepAndSignal = new byte[4];
+            Array.Copy(packet, 10, eepAndSignal, 0, 4);
             var senderID = GetIDFromReManPacket(packet);
 
             if(PingResponseEvent != null)
-                PingResponseEvent(senderID, repeaterVersion);
+                PingResponseEvent(senderID, eepAndSignal);
         }
 
         private void QueryStatusResponse(byte[] packet) {
@@ -139,8 +139,7 @@ namespace WPFPageSwitch {
         }
 
         public void CustomMessage(FUNCTION_CODE function, byte[] data, uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(function, data, o2);
+            Send(function, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void Unlock(byte[] data) {
@@ -148,8 +147,7 @@ namespace WPFPageSwitch {
         }
 
         public void Unlock(byte[] data, uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionUnlock, data, o2);
+            Send(FUNCTION_CODE.FunctionUnlock, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void Lock(byte[] data) {
@@ -157,8 +155,7 @@ namespace WPFPageSwitch {
         }
 
         public void Lock(byte[] data, uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionLock, data, o2);
+            Send(FUNCTION_CODE.FunctionLock, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void SetCode(byte[] data) {
@@ -166,8 +163,7 @@ namespace WPFPageSwitch {
         }
 
         public void SetCode(byte[] data, uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionSetCode, data, o2);
+            Send(FUNCTION_CODE.FunctionSetCode, data, uintToByteArray(optData, sizeOfID));
         }
 
         public void QueryID(byte[] data) {
@@ -179,23 +175,19 @@ namespace WPFPageSwitch {
         }
 
         public void Action(uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionAction, null, o2);
+            Send(FUNCTION_CODE.FunctionAction, null, uintToByteArray(optData, sizeOfID));
         }
 
         public void Ping(uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionPing, null, o2);
+            Send(FUNCTION_CODE.FunctionPing, null, uintToByteArray(optData, sizeOfID));
         }
 
         public void QueryFunction(uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionQueryFunction, null, o2);
+            Send(FUNCTION_CODE.FunctionQueryFunction, null, uintToByteArray(optData, sizeOfID));
         }
 
         public void QueryStatus(uint optData) {
-            var o2 = uintToByteArray(optData, 4);
-            Send(FUNCTION_CODE.FunctionQueryStatus, null, o2);
+            Send(FUNCTION_CODE.FunctionQueryStatus, null, uintToByteArray(optData, sizeOfID));
         }
 
 
