@@ -117,14 +117,14 @@ namespace WPFPageSwitch
             {
                 // Only the first link whose device has one of the two sensor EEPs counts, and the
                 // method returns as soon as it is found, so later sensor links are ignored.
-                foreach (var ok in target.Links)
+                foreach (var link in target.Links)
                 {
-                    if ((ok.Device.EEP == 0xA50602) ||
-                         (ok.Device.EEP == 0xA50603))
+                    if ((link.Device.EEP == 0xA50602) ||
+                         (link.Device.EEP == 0xA50603))
                     {
                         // The as-cast yields null when the store returns nothing or an object of
                         // another type, and that case is shown the same way as a NaN reading.
-                        var sensor = DeviceDataStore.FromIDAndEEP(ok.Device.ID, ok.Device.EEP) as DDS_A506xx;
+                        var sensor = DeviceDataStore.FromIDAndEEP(link.Device.ID, link.Device.EEP) as DDS_A506xx;
                         if (sensor == null || double.IsNaN(sensor.IlluminationLevel))
                         {
                             LightLevelValue = "No reading available";
@@ -304,24 +304,24 @@ namespace WPFPageSwitch
                 // CanLearn is asked with IsLearning forced to true. The earlier value is restored
                 // on both the refusing and the accepting path, so the check leaves the manager's
                 // mode as it was.
-                bool tipRemember = SharedController.controller.TeachInManager.IsLearning;
+                bool wasLearning = SharedController.controller.TeachInManager.IsLearning;
                 SharedController.controller.TeachInManager.IsLearning = true;
 
                 // The relay comes from the main window's current selection, not from target.
-                PhyControllerGUI tip = (PhyControllerGUI)SharedMainWindow.mainWindow.relayList.SelectedItem;
-                if (!SharedController.controller.TeachInManager.CanLearn(tip.RelayID))
+                PhyControllerGUI selected = (PhyControllerGUI)SharedMainWindow.mainWindow.relayList.SelectedItem;
+                if (!SharedController.controller.TeachInManager.CanLearn(selected.RelayID))
                 {
-                    SharedController.controller.TeachInManager.IsLearning = tipRemember;
+                    SharedController.controller.TeachInManager.IsLearning = wasLearning;
                     return;
                 }
 
-                SharedController.controller.TeachInManager.IsLearning = tipRemember;
+                SharedController.controller.TeachInManager.IsLearning = wasLearning;
                 // Learns a link for the relay's ID with 0xa53808 as its EEP and the controller's
                 // signal strength.
-                SharedController.controller.TeachInManager.Learn(tip.RelayID, 0xa53808, LinkType.General, tip.controllerSignalStrength);
+                SharedController.controller.TeachInManager.Learn(selected.RelayID, 0xa53808, LinkType.General, selected.controllerSignalStrength);
                 // Finds the controller by comparing the string controller ID with each master-list
                 // entry's numeric RelayID.
-                var controller = SharedController.controller.ControllerMasterList.FirstOrDefault(o => Controller.stringIDEqualsUintID(tip.controllerID, o.RelayID));
+                var controller = SharedController.controller.ControllerMasterList.FirstOrDefault(o => Controller.stringIDEqualsUintID(selected.controllerID, o.RelayID));
                 controller.ConfigList.SetNewData(34, 30);
             }
         }

@@ -76,10 +76,10 @@ namespace WPFPageSwitch
             // then A, then B owned by A; closing B makes A current again.
             window.Owner = current_window;
 
-            var remember = current_window;
+            var previousWindow = current_window;
             current_window = window;
             var result = current_window.ShowDialog();
-            current_window = remember;
+            current_window = previousWindow;
             return result;
         }
 

@@ -213,8 +213,8 @@ namespace WPFPageSwitch
             this.DataContext=this;
             stackPanelSpinner.Children.Add(spinner);
 
-            securityCodeTextBox.MaxLength = 8;
-            newSecurityCodeTextBox.MaxLength = 8;
+            securityCodeTextBox.MaxLength = sizeOfPassword;
+            newSecurityCodeTextBox.MaxLength = sizeOfPassword;
 
             // Enables column resizing 60px wide or greater for Controller and Links Views
             relayList.AddHandler(Thumb.DragDeltaEvent, new DragDeltaEventHandler(Thumb_DragDelta), true);
@@ -683,8 +683,7 @@ namespace WPFPageSwitch
             if (errors.Count > 0)
             {
                 // If we failed, workingList is unchanged, so needrefresh will remain true.
-                string computeSubstring= String.Format("One or more controllers encountered errors while downloading data.");
-                DisplayErrorMessage(message:computeSubstring, title: "Download Errors");
+                DisplayErrorMessage(message:"One or more controllers encountered errors while downloading data.", title: "Download Errors");
             }
             else if (offline.Count > 0)
             {
@@ -720,8 +719,7 @@ namespace WPFPageSwitch
             if (errors.Count > 0)
             {
                 // If we failed, workingList is unchanged, so needrefresh will remain true.
-                string computeSubstring = String.Format("One or more controllers encountered errors while downloading data.");
-                DisplayErrorMessage(message: computeSubstring, title: "Download Errors");
+                DisplayErrorMessage(message: "One or more controllers encountered errors while downloading data.", title: "Download Errors");
             }
             else if (offline.Count > 0)
             {
@@ -2358,28 +2356,28 @@ namespace WPFPageSwitch
 
             // Wiggle!
             RotateTransform rt = new RotateTransform();
-            DoubleAnimation rotateAnim = new DoubleAnimation();
-            rotateAnim.AutoReverse=true;
-            rotateAnim.From = 0;
-            rotateAnim.To = 45;
-            rotateAnim.RepeatBehavior = RepeatBehavior.Forever;
-            rotateAnim.Duration = TimeSpan.FromSeconds(1);
-            rotateAnim.EasingFunction = new SineEase() { EasingMode = EasingMode.EaseInOut };
-            rt.BeginAnimation(System.Windows.Media.RotateTransform.AngleProperty, rotateAnim);
+            DoubleAnimation animation = new DoubleAnimation();
+            animation.AutoReverse=true;
+            animation.From = 0;
+            animation.To = 45;
+            animation.RepeatBehavior = RepeatBehavior.Forever;
+            animation.Duration = TimeSpan.FromSeconds(1);
+            animation.EasingFunction = new SineEase() { EasingMode = EasingMode.EaseInOut };
+            rt.BeginAnimation(System.Windows.Media.RotateTransform.AngleProperty, animation);
 
             // Bounce!
             TranslateTransform tt = new TranslateTransform();
-            rotateAnim = new DoubleAnimation();
-            rotateAnim.AutoReverse = true;
-            rotateAnim.From = 8;
-            rotateAnim.To = -8;
-            rotateAnim.RepeatBehavior = RepeatBehavior.Forever;
-            rotateAnim.Duration = TimeSpan.FromSeconds(1);
+            animation = new DoubleAnimation();
+            animation.AutoReverse = true;
+            animation.From = 8;
+            animation.To = -8;
+            animation.RepeatBehavior = RepeatBehavior.Forever;
+            animation.Duration = TimeSpan.FromSeconds(1);
             // The negative BeginTime starts the bounce half a second into its cycle, offsetting it
             // from the rotation by half a leg.
-            rotateAnim.BeginTime = TimeSpan.FromSeconds(-.5);
-            rotateAnim.EasingFunction = new SineEase() { EasingMode = EasingMode.EaseInOut };
-            tt.BeginAnimation(System.Windows.Media.TranslateTransform.YProperty, rotateAnim);
+            animation.BeginTime = TimeSpan.FromSeconds(-.5);
+            animation.EasingFunction = new SineEase() { EasingMode = EasingMode.EaseInOut };
+            tt.BeginAnimation(System.Windows.Media.TranslateTransform.YProperty, animation);
 
             // Rotation is applied before translation, so the bounce moves the image straight up
             // and down on screen whatever its current angle.
@@ -2433,7 +2431,7 @@ namespace WPFPageSwitch
             }
             else
             {
-                int i = 0;
+                int readingCount = 0;
                 value = 0;
                 foreach (PhyController pc in pcs)
                 {
@@ -2441,17 +2439,17 @@ namespace WPFPageSwitch
                     double? voltage = ((DDS_D24000)pc.Device).CurrentVoltage;
                     if (voltage.HasValue)
                     {
-                        i++;
+                        readingCount++;
                         value += voltage.Value;
                     }
                 }
 
-                if (i == 0)
+                if (readingCount == 0)
                 {
                     DisplayErrorMessage("No current voltage data was available for any of the selected controllers.", "Set Maximum Light Level Failure");
                     return;
                 }
-                value = value * 1000.0 / i;
+                value = value * 1000.0 / readingCount;
             }
 
             // Change the parameter

@@ -142,16 +142,16 @@ namespace WPFPageSwitch
                 maxInboundLinks = 33;
                 firstRefreshParameter = 1;
                 isV38 = true;
-                List<EEP> lightLevelEEPS = new List<EEP>();
-                lightLevelEEPS.Add(lightLevelEEPs[1]);
-                lightLevelEEPS.Add(lightLevelEEPs[2]);
+                List<EEP> ledLightLevelEEPs = new List<EEP>();
+                ledLightLevelEEPs.Add(lightLevelEEPs[1]);
+                ledLightLevelEEPs.Add(lightLevelEEPs[2]);
                 
                 supportedEEPs = new List<List<EEP>> 
                 { 
                     switchEEP, 
                     occSensorEEPs, 
                     centralGatewayEEPs,
-                    lightLevelEEPS
+                    ledLightLevelEEPs
                 }; 
             }
             else if (productToSupport == LEDRU1100ProductV38)
@@ -160,16 +160,16 @@ namespace WPFPageSwitch
                 firstRefreshParameter = 1;
                 maxInboundLinks = 33;
                 isV38 = true;
-                List<EEP> lightLevelEEPS = new List<EEP>();
-                lightLevelEEPS.Add(lightLevelEEPs[1]);
-                lightLevelEEPS.Add(lightLevelEEPs[2]);
+                List<EEP> ledLightLevelEEPs = new List<EEP>();
+                ledLightLevelEEPs.Add(lightLevelEEPs[1]);
+                ledLightLevelEEPs.Add(lightLevelEEPs[2]);
                 
                 supportedEEPs = new List<List<EEP>> 
                 { 
                     switchEEP, 
                     occSensorEEPs, 
                     centralGatewayEEPs,
-                    lightLevelEEPS
+                    ledLightLevelEEPs
                 }; 
             }
             else if (productToSupport == LEDRU1200ProductV38 || productToSupport == LEDD1200ProductV38 || 
@@ -180,16 +180,16 @@ namespace WPFPageSwitch
                 firstRefreshParameter = 1;
                 maxInboundLinks = 33;
                 isV38 = true;
-                List<EEP> lightLevelEEPS = new List<EEP>();
-                lightLevelEEPS.Add(lightLevelEEPs[1]);
-                lightLevelEEPS.Add(lightLevelEEPs[2]);
+                List<EEP> ledLightLevelEEPs = new List<EEP>();
+                ledLightLevelEEPs.Add(lightLevelEEPs[1]);
+                ledLightLevelEEPs.Add(lightLevelEEPs[2]);
                 
                 supportedEEPs = new List<List<EEP>> 
                 { 
                     switchEEP, 
                     occSensorEEPs, 
                     centralGatewayEEPs,
-                    lightLevelEEPS
+                    ledLightLevelEEPs
                 }; 
             } else if (productToSupport == LED2OEMProductV38 || productToSupport == LEDR2UProductV38 || productToSupport == LEDD2UProductV38 ||  
                 productToSupport == LEDD21UProductV38 || productToSupport == LEDR21UProductV38 ||
@@ -200,15 +200,15 @@ namespace WPFPageSwitch
                 maxInboundLinks = 32;
                 maxOutboundLinks = 1;
                 isV38 = true;
-                List<EEP> lightLevelEEPS = new List<EEP>();
-                lightLevelEEPS.Add(lightLevelEEPs[1]);
-                lightLevelEEPS.Add(lightLevelEEPs[2]);
+                List<EEP> ledLightLevelEEPs = new List<EEP>();
+                ledLightLevelEEPs.Add(lightLevelEEPs[1]);
+                ledLightLevelEEPs.Add(lightLevelEEPs[2]);
                 supportedEEPs = new List<List<EEP>> 
                 { 
                     switchEEP, 
                     occSensorEEPs, 
                     centralGatewayEEPs,
-                    lightLevelEEPS
+                    ledLightLevelEEPs
                 }; 
             }
             else if (productToSupport == LEDR25UProductV38 || productToSupport == LEDR26UProductV38 || productToSupport == LEDR27UProductV38 ||
@@ -219,16 +219,16 @@ namespace WPFPageSwitch
                 maxInboundLinks = 32;
                 maxOutboundLinks = 1;
                 isV38 = true;
-                List<EEP> lightLevelEEPS = new List<EEP>();
-                lightLevelEEPS.Add(lightLevelEEPs[1]);
-                lightLevelEEPS.Add(lightLevelEEPs[2]);
+                List<EEP> ledLightLevelEEPs = new List<EEP>();
+                ledLightLevelEEPs.Add(lightLevelEEPs[1]);
+                ledLightLevelEEPs.Add(lightLevelEEPs[2]);
                 supportedEEPs = new List<List<EEP>> 
                 { 
                     switchEEP, 
                     keycardEEP,
                     occSensorEEPs, 
                     centralGatewayEEPs,
-                    lightLevelEEPS
+                    ledLightLevelEEPs
                 }; 
             }
             else if (productToSupport == ism1100ProductV38 || productToSupport == psm1100ProductV38 || productToSupport == ehsmDC1100ProductV38)
@@ -441,7 +441,7 @@ namespace WPFPageSwitch
                 UInt32 r;
                 r = (UInt32)(rorg<<16);
                 r += (UInt32)(func<<8);
-                r += (UInt32)(type);
+                r += type;
                 return r;
             }
         }

@@ -269,13 +269,13 @@ namespace WPFPageSwitch.Devices
 					}
 					byte dataRPS = radioPacket[7];
 					uint IDRPS = Utility.ExtractUInt32(radioPacket, 8);
-					byte nu = radioPacket[12];
+					byte statusRPS = radioPacket[12];
 					byte signalRPS = radioPacket[18];
 					SharedController.controller.TeachInManager.OnRPSTelegram(
-						IDRPS, nu, dataRPS, signalRPS);
+						IDRPS, statusRPS, dataRPS, signalRPS);
 					foreach (DeviceDataStore dds in FromID(IDRPS))
 					{
-						if (dds.OnRPSTelegram(nu, dataRPS, signalRPS))
+						if (dds.OnRPSTelegram(statusRPS, dataRPS, signalRPS))
 						{
 							dds.SetSignalStrength(signalRPS);
 						}

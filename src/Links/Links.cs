@@ -301,10 +301,10 @@ namespace WPFPageSwitch.Links
             //NOT matched into NeedChannels.
             foreach (byte ch in NeededChannels)
             {
-                int of = remap.First().Key;
-                remap.Remove(of);
+                int slot = remap.First().Key;
+                remap.Remove(slot);
 
-                table[of].Update = new LinkRecord(ID, EEP, ch);
+                table[slot].Update = new LinkRecord(ID, EEP, ch);
             }
 
             //the remaining map entries are out of date, and will be marked as empty.
@@ -426,8 +426,8 @@ namespace WPFPageSwitch.Links
             {
                 if (obj is EEPID)
                 {
-                    EEPID eep = (EEPID)obj;
-                    return EEP == eep.EEP && ID == eep.ID;
+                    EEPID other = (EEPID)obj;
+                    return EEP == other.EEP && ID == other.ID;
                 }
 
                 return false;
@@ -481,7 +481,7 @@ namespace WPFPageSwitch.Links
 
         public override int GetHashCode()
         {
-            return (int)ID * 3142389 ^ (int)EEP * 135235 ^ (int)ChannelInfo;
+            return (int)ID * 3142389 ^ (int)EEP * 135235 ^ ChannelInfo;
         }
 
         public override bool Equals(Object obj)
