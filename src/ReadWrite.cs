@@ -312,8 +312,7 @@ namespace WPFPageSwitch {
                     xml.WriteElementString("FileVersion", NaviganProjectFileVersion);
                     xml.WriteElementString("NaviganVersion", "2.1.0.2");
                     xml.WriteElementString("ProjectName", SharedController.controller.ProjectName);
-                    String stringdatetime = DateTime.Now.ToString(CultureInfo.InvariantCulture);
-                    xml.WriteElementString("DateTime", stringdatetime);
+                    xml.WriteElementString("DateTime", DateTime.Now.ToString(CultureInfo.InvariantCulture));
                     // Write LinkInfo section
                     xml.WriteStartElement("LinkInfo");
                     var links = GetRelevantLinks();
@@ -355,8 +354,7 @@ namespace WPFPageSwitch {
                         {
                             xml.WriteElementString("Certified", "true");
                         }
-                        String lastUpdatedData = cont.lastUpdated.ToString(CultureInfo.InvariantCulture);
-                        xml.WriteElementString("UpdatedDateTime", lastUpdatedData);
+                        xml.WriteElementString("UpdatedDateTime", cont.lastUpdated.ToString(CultureInfo.InvariantCulture));
                         if (!String.IsNullOrWhiteSpace(pcg.controllerName))
                         {
                             xml.WriteElementString("Name", pcg.controllerName);

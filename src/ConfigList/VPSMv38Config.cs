@@ -183,7 +183,7 @@ namespace WPFPageSwitch.ConfigList
 		/// <returns></returns>
 		public override uint GetMax(uint index)
 		{
-			return (uint)(Math.Pow(2, (double)(8 * GetSize(index))) - 1);
+			return (uint)(Math.Pow(2, 8 * GetSize(index)) - 1);
 		}
 
 		/// <summary>

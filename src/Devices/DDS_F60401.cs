@@ -53,7 +53,7 @@ namespace WPFPageSwitch.Devices
 				return false;
 
 			// Tell about the new Key Card status
-			OnLinkActivity(default(LinkType));
+			OnLinkActivity(LinkType.General);
 
 			// Reached only for recognized telegrams; others returned false without changing state
 			// or notifying links.

@@ -34,7 +34,7 @@ namespace Cyrovex.Utilities
         {
             // Values are formatted for the current culture, so Create("Bad node {0}", "item")
             // gives "Bad node item".
-            return new XmlParserException(String.Format(System.Globalization.CultureInfo.CurrentCulture, format, args));
+            return new XmlParserException(String.Format(CultureInfo.CurrentCulture, format, args));
         }
     }
 }
